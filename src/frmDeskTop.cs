@@ -650,6 +650,13 @@ namespace PelmeZo.Client
             }
         }
 
+        private void SendDeskTop_Click(object sender, EventArgs e)
+        {
+            if (nSelectRowIndex < 0)
+                return;
+            SetAppTaskIco(dicRow[nSelectRowIndex]["Id"].ToString());
+        }
+
         private void AppExit_Click(object sender, EventArgs e)
         {
             ExitMainApp();
