@@ -484,8 +484,7 @@ namespace PelmeZo.Client
         {
             if (e.KeyChar == '\r')
             {
-                SaveConfig();
-                LoginServer();
+                btnConnect_Click(sender, e);
             }
         }
 

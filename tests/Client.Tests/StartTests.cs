@@ -24,11 +24,10 @@ namespace Client.Tests
         public void MissingConfigIsReported()
         {
             File.Delete(Ui.Dir + "config.json");
-            using (Dialogs dialogs = new Dialogs())
             using (frmLogin frm = new frmLogin())
             {
                 frm.Show();
-                Assert.True(dialogs.Saw("读取配置文件错误"));
+                Assert.True(Alerts.Saw("读取配置文件错误"));
             }
             Ui.Config();
         }

@@ -17,6 +17,11 @@ namespace Client.Tests
     {
         public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
 
+        static Ui()
+        {
+            Alerts.Clear();
+        }
+
         /// <summary>Writes a fresh config.json (the shipped one with the given changes) beside the client.</summary>
         public static void Config(object changes = null)
         {
@@ -24,6 +29,43 @@ namespace Client.Tests
             if (changes != null)
                 cfg.Merge(JObject.FromObject(changes));
             File.WriteAllText(Dir + "config.json", cfg.ToString());
+        }
+
+        /// <summary>Shows a new login window as the program does, over a fresh config with the given changes.</summary>
+        public static frmLogin ShowLogin(object changes = null)
+        {
+            Config(changes);
+            GlobleVal.FormLogin = new frmLogin();
+            GlobleVal.FormLogin.Show();
+            return GlobleVal.FormLogin;
+        }
+
+        /// <summary>A loopback port that nothing listens on.</summary>
+        public static int ClosedPort()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>Ends what a test left: windows, the heartbeat, the connections and the shared state.</summary>
+        public static void Reset()
+        {
+            if (GlobleVal.FormDeskTop != null)
+                Get<Thread>(GlobleVal.FormDeskTop, "thHeart")?.Abort();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                f.Dispose();
+            try { GlobleVal.Rdc?.Disconnect(); } catch { }
+            try { GlobleVal.ClientSocket?.Close(); } catch { }
+            GlobleVal.ClientSocket = null;
+            GlobleVal.FormLogin = null;
+            GlobleVal.FormDeskTop = null;
+            GlobleVal.FormMain = null;
+            GlobleVal.queueRunApps.Clear();
+            Application.DoEvents();
+            Alerts.Clear();
         }
 
         /// <summary>Pumps the message loop until the condition holds; false after the time.</summary>
@@ -51,30 +93,32 @@ namespace Client.Tests
         }
     }
 
-    /// <summary>Answers every message box that opens while it lives, on any thread, and keeps their texts.</summary>
-    sealed class Dialogs : IDisposable
+    /// <summary>Answers every message box that opens, on any thread, and keeps their texts; Ui.Reset clears it.</summary>
+    static class Alerts
     {
-        private readonly List<string> texts = new List<string>();
-        private readonly HashSet<Form> seen = new HashSet<Form>();
-        private readonly System.Threading.Timer timer;
-        public DialogResult Answer = DialogResult.OK;
+        private static readonly List<string> texts = new List<string>();
+        private static readonly HashSet<Form> seen = new HashSet<Form>();
+        private static readonly System.Threading.Timer timer = new System.Threading.Timer(Scan, null, 50, 50);
+        public static DialogResult Answer = DialogResult.OK;
 
-        public Dialogs()
-        {
-            timer = new System.Threading.Timer(Scan, null, 50, 50);
-        }
-
-        public string[] Texts
+        public static string[] Texts
         {
             get { lock (texts) return texts.ToArray(); }
         }
 
-        public bool Saw(string text, int ms = 10000)
+        public static bool Saw(string text, int ms = 10000)
         {
             return Ui.Until(() => Texts.Any(t => t.Contains(text)), ms);
         }
 
-        private void Scan(object state)
+        public static void Clear()
+        {
+            lock (texts)
+                texts.Clear();
+            Answer = DialogResult.OK;
+        }
+
+        private static void Scan(object state)
         {
             try
             {
@@ -95,11 +139,6 @@ namespace Client.Tests
             catch (InvalidOperationException)
             {
             }
-        }
-
-        public void Dispose()
-        {
-            timer.Dispose();
         }
     }
 }

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// A loopback message server and RDP port for the tests: keeps what the client sends and answers
+    /// Login (zhangsan/pw signs in, another password -1, another name 0) and GetApps (Apps).
+    /// </summary>
+    sealed class FakeServer : IDisposable
+    {
+        public static readonly JArray Apps = new JArray(
+            App("11111111111111111111111111111111", "记事本", "Notepad 文本编辑"),
+            App("22222222222222222222222222222222", "计算器", "Calculator"));
+
+        private readonly TcpListener msg = new TcpListener(IPAddress.Loopback, 0);
+        private readonly TcpListener rdp = new TcpListener(IPAddress.Loopback, 0);
+        private readonly List<Socket> clients = new List<Socket>();
+        private readonly List<JObject> received = new List<JObject>();
+        private readonly List<string> rdpLines = new List<string>();
+
+        public FakeServer()
+        {
+            msg.Start();
+            rdp.Start();
+            new Thread(() => Accept(msg, ServeMsg)) { IsBackground = true }.Start();
+            new Thread(() => Accept(rdp, ServeRdp)) { IsBackground = true }.Start();
+        }
+
+        public int MsgPort { get { return ((IPEndPoint)msg.LocalEndpoint).Port; } }
+        public int RdpPort { get { return ((IPEndPoint)rdp.LocalEndpoint).Port; } }
+
+        public JObject[] Received { get { lock (received) return received.ToArray(); } }
+        public string[] RdpLines { get { lock (rdpLines) return rdpLines.ToArray(); } }
+
+        public static JObject App(string id, string name, string remarks)
+        {
+            return new JObject { ["Id"] = id, ["AppName"] = name, ["Remarks"] = remarks, ["Icon"] = "iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAIAAACQkWg2AAAAGUlEQVQoz2P8//8/AymAiSTVoxpGNQwpDQBVbQMd38GxdAAAAABJRU5ErkJggg==",
+                ["RunPath"] = "C:\\" + name, ["AppPath"] = "C:\\" + name + "\\app.exe", ["AppArgs"] = "-" + id.Substring(0, 2) };
+        }
+
+        /// <summary>The first message of that code the client sent, waiting for it while the UI runs.</summary>
+        public JObject Got(string code, int ms = 10000)
+        {
+            JObject m = null;
+            Ui.Until(() => (m = Received.FirstOrDefault(r => (string)r["Code"] == code)) != null, ms);
+            return m;
+        }
+
+        /// <summary>Sends raw text to every message connection, in one write.</summary>
+        public void Send(string text)
+        {
+            Ui.Until(() => { lock (clients) return clients.Count > 0; });
+            lock (clients)
+                foreach (Socket s in clients)
+                    s.Send(Encoding.UTF8.GetBytes(text));
+        }
+
+        public void Dispose()
+        {
+            msg.Stop();
+            rdp.Stop();
+            lock (clients)
+                foreach (Socket s in clients)
+                    s.Close();
+        }
+
+        private void Accept(TcpListener listener, Action<Socket> serve)
+        {
+            try
+            {
+                while (true)
+                {
+                    Socket s = listener.AcceptSocket();
+                    lock (clients)
+                        clients.Add(s);
+                    new Thread(() => { try { serve(s); } catch { } }) { IsBackground = true }.Start();
+                }
+            }
+            catch (SocketException)
+            {
+            }
+        }
+
+        private void ServeMsg(Socket s)
+        {
+            byte[] buffer = new byte[65536];
+            string text = "";
+            int n;
+            while ((n = s.Receive(buffer)) > 0)
+            {
+                text += Encoding.UTF8.GetString(buffer, 0, n);
+                int end;
+                while ((end = text.IndexOf('`')) >= 0)
+                {
+                    JObject m = JObject.Parse(text.Substring(0, end));
+                    text = text.Substring(end + 1);
+                    lock (received)
+                        received.Add(m);
+                    JObject reply = Answer(m);
+                    if (reply != null)
+                        s.Send(Encoding.UTF8.GetBytes(reply.ToString(Formatting.None) + "`"));
+                }
+            }
+        }
+
+        private static JObject Answer(JObject m)
+        {
+            string[] id = ((string)m["ClientId"]).Split('@');
+            if ((string)m["Code"] == "GetApps")
+                return new JObject { ["Code"] = "ResultGetApps", ["Apps"] = Apps };
+            if ((string)m["Code"] != "Login")
+                return null;
+            string code = id[0] != "zhangsan" ? "0" : (string)m["Password"] == "pw" ? "1" : "-1";
+            return new JObject { ["Code"] = "ResultLogin", ["LoginCode"] = code, ["UserName"] = "张三", ["ServerIp"] = "127.0.0.1",
+                ["HeartAppDir"] = "C:\\Heart", ["HeartAppFullPath"] = "C:\\Heart\\heart.exe" };
+        }
+
+        private void ServeRdp(Socket s)
+        {
+            using (StreamReader reader = new StreamReader(new NetworkStream(s)))
+            {
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                    lock (rdpLines)
+                        rdpLines.Add(line);
+            }
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using PelmeZo.Client;
+using Xunit;
+
+namespace Client.Tests
+{
+    public class LoginTests : IDisposable
+    {
+        private readonly FakeServer server = new FakeServer();
+
+        public void Dispose()
+        {
+            Ui.Reset();
+            server.Dispose();
+        }
+
+        private frmLogin Show(object changes = null)
+        {
+            frmLogin frm = Ui.ShowLogin(new { MainServerMsgPort = server.MsgPort, MainServerRdpPort = server.RdpPort, RemoteAppUserName = "zhangsan" });
+            if (changes != null)
+            {
+                Ui.Config(changes);
+                Ui.Call(frm, "ReadConfig");
+            }
+            return frm;
+        }
+
+        private static void Login(frmLogin frm, string password, bool withEnter = false)
+        {
+            frm.txtPwd.Text = password;
+            if (withEnter)
+                Ui.Call(frm, "txtPwd_KeyPress", frm.txtPwd, new KeyPressEventArgs('\r'));
+            else
+                Ui.Call(frm, "btnConnect_Click", null, EventArgs.Empty);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void GoodAccountOpensTheDesktop(bool withEnter)
+        {
+            Login(Show(), "pw", withEnter);
+            Assert.True(Ui.Until(() => GlobleVal.FormDeskTop != null && GlobleVal.FormDeskTop.Visible));
+            JObject login = server.Got("Login");
+            Assert.StartsWith("zhangsan@", (string)login["ClientId"]);
+            Assert.Equal("pw", (string)login["Password"]);
+            Assert.Equal("张三", GlobleVal.RemoteAppRealName);
+            Assert.Equal("127.0.0.1", GlobleVal.RealServerIp);
+        }
+
+        [Fact]
+        public void EmptyNameOrPasswordIsRefusedBeforeAnyConnection()
+        {
+            frmLogin frm = Show();
+            frm.txtUserName.Text = "";
+            Login(frm, "pw");
+            Assert.True(Alerts.Saw("用户账号不能为空！"));
+            frm.txtUserName.Text = "zhangsan";
+            Login(frm, "");
+            Assert.True(Alerts.Saw("密码不能为空！"));
+            Assert.Empty(server.Received);
+        }
+
+        [Theory]
+        [InlineData("zhangsan", "wrong", "密码错误！")]
+        [InlineData("nobody", "pw", "用户名错误！")]
+        public void RefusedSignInSaysWhyAndGivesTheButtonBack(string name, string password, string alert)
+        {
+            frmLogin frm = Show();
+            frm.txtUserName.Text = name;
+            Login(frm, password);
+            Assert.True(Alerts.Saw(alert));
+            Assert.True(Ui.Until(() => Ui.Get<Button>(frm, "btnConnect").Visible));
+            Assert.Null(GlobleVal.FormDeskTop);
+        }
+
+        [Fact]
+        public void FallsBackToTheViceServer()
+        {
+            frmLogin frm = Show(new { MainServerMsgPort = Ui.ClosedPort(), ViceServerMsgPort = server.MsgPort, ViceServerRdpPort = server.RdpPort });
+            Login(frm, "pw");
+            Assert.True(Alerts.Saw("主服务器连接失败"));
+            Assert.True(Ui.Until(() => GlobleVal.FormDeskTop != null));
+            Assert.Equal(server.RdpPort, GlobleVal.RealServerRdpPort);
+        }
+
+        [Fact]
+        public void NoServerGivesTheButtonBack()
+        {
+            frmLogin frm = Show(new { MainServerMsgPort = Ui.ClosedPort(), ViceServerMsgPort = Ui.ClosedPort() });
+            Login(frm, "pw");
+            Assert.True(Alerts.Saw("备用服务器连接失败"));
+            Assert.True(Ui.Get<Button>(frm, "btnConnect").Visible);
+        }
+
+        [Fact]
+        public void AutoLoginIsSavedAndSignsInAtTheNextStart()
+        {
+            frmLogin frm = Show();
+            frm.txtPwd.Text = "pw";
+            CheckBox auto = Ui.Get<CheckBox>(frm, "cbxAutoLogin");
+            auto.Checked = true;
+            Ui.Call(frm, "cbxAutoLogin_Click", auto, EventArgs.Empty);
+            JObject cfg = Tools.getConfig();
+            Assert.True((bool)cfg["AutoLogin"]);
+            Assert.True((bool)cfg["AutoPassword"]);
+            Assert.Equal("pw", (string)cfg["RemoteAppPassword"]);
+            frm.Dispose();
+
+            GlobleVal.FormLogin = new frmLogin();
+            GlobleVal.FormLogin.Show();
+            Assert.True(Ui.Until(() => GlobleVal.FormDeskTop != null));
+            Assert.Equal("pw", (string)server.Got("Login")["Password"]);
+        }
+
+        [Fact]
+        public void AdvancedSettingsShowAndHideAndHelpIconsExplain()
+        {
+            frmLogin frm = Show();
+            Panel advanced = Ui.Get<Panel>(frm, "pnAdvSetting");
+            Ui.Call(frm, "lkSetting_LinkClicked", null, null);
+            Assert.True(advanced.Visible);
+            Ui.Call(frm, "picIpHelp_Click", null, EventArgs.Empty);
+            Assert.Contains("主虚拟化服务器IP地址", Alerts.Texts);
+            Ui.Call(frm, "lkSetting_LinkClicked", null, null);
+            Assert.False(advanced.Visible);
+        }
+
+        [Fact]
+        public void CloseButtonAsksFirst()
+        {
+            frmLogin frm = Show();
+            Alerts.Answer = DialogResult.No;
+            Ui.Call(frm, "btnExit_Click", null, EventArgs.Empty);
+            Assert.Contains("您确定要退出？", Alerts.Texts);
+            Assert.True(frm.Visible);
+            Alerts.Answer = DialogResult.Yes;
+            Ui.Call(frm, "btnExit_Click", null, EventArgs.Empty);
+            Assert.True(frm.IsDisposed);
+        }
+
+        [Fact]
+        public void SaveConfigWritesTheFormToConfigAndReadsItBack()
+        {
+            frmLogin frm = Show();
+            frm.txtServerIp.Text = "127.0.0.9";
+            frm.txtViceServerMsgPort.Text = "4321";
+            frm.txtPwd.Text = "secret";
+            frm.SaveConfig();
+            JObject cfg = Tools.getConfig();
+            Assert.Equal("127.0.0.9", (string)cfg["MainServerIp"]);
+            Assert.Equal(4321, (int)cfg["ViceServerMsgPort"]);
+            Assert.Equal("", (string)cfg["RemoteAppPassword"]);
+            using (frmLogin again = new frmLogin())
+            {
+                again.Show();
+                Assert.Equal("127.0.0.9", again.txtServerIp.Text);
+                Assert.Equal("4321", again.txtViceServerMsgPort.Text);
+            }
+        }
+    }
+}
