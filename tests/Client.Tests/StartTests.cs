@@ -1,11 +1,17 @@
+using System;
 using System.IO;
 using PelmeZo.Client;
 using Xunit;
 
 namespace Client.Tests
 {
-    public class StartTests
+    public class StartTests : IDisposable
     {
+        public void Dispose()
+        {
+            Ui.Reset();
+        }
+
         [Fact]
         public void LoginWindowIsFilledFromConfig()
         {
