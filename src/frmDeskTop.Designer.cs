@@ -251,7 +251,7 @@ namespace PelmeZo.Client
             this.mainNotifyIcon.ContextMenuStrip = this.cmsNotify;
             this.mainNotifyIcon.Icon = ((System.Drawing.Icon)(resources.GetObject("mainNotifyIcon.Icon")));
             this.mainNotifyIcon.Text = "虚拟化客户端";
-            this.mainNotifyIcon.Click += new System.EventHandler(this.mainNotifyIcon_Click);
+            this.mainNotifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mainNotifyIcon_Click);
             // 
             // cmsNotify
             // 

@@ -234,8 +234,8 @@ namespace PelmeZo.Client
 
             System.Threading.Thread.Sleep(100);
 
-            System.Windows.Forms.Application.Exit();
             System.Diagnostics.Process.Start(System.Reflection.Assembly.GetExecutingAssembly().Location, "TakeOut");
+            System.Environment.Exit(0);
         }
 
         public void setAppList(JArray data)
@@ -817,9 +817,9 @@ namespace PelmeZo.Client
                 jConfig["AutoLogin"] = false;
                 Tools.saveConifg(jConfig);
 
-                Application.Exit();
                 System.Threading.Thread.Sleep(100);
                 System.Diagnostics.Process.Start(Assembly.GetExecutingAssembly().Location, "ReLogin");
+                System.Environment.Exit(0);
             }
         }
 

@@ -139,7 +139,7 @@ namespace PelmeZo.Client
             pnLogin.Location = new System.Drawing.Point(40, 240);
             if (GlobleVal.AutoLogin)
             {
-                ConnectServer();
+                BeginInvoke(new MethodInvoker(ConnectServer));
             }
             CancelButton = btnExit;
             txtUserName.Text = GlobleVal.RemoteAppUserName;

@@ -220,7 +220,7 @@ namespace PelmeZo.Client.SocketClient
             try
             {
                 byte[] bytesMsg = Encoding.UTF8.GetBytes(strData + "`");
-                GlobleVal.ClientSocket.BeginSend(bytesMsg, 0, bytesMsg.Length, SocketFlags.None, null, null);
+                GlobleVal.ClientSocket.Send(bytesMsg);
             }
             catch
             {

@@ -9,14 +9,12 @@ namespace CCWin
     public class SkinMain : Form
     {
         private Point dragStart;
-        private Point formStart;
 
         protected void Control_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
-                dragStart = Control.MousePosition;
-                formStart = Location;
+                dragStart = e.Location;
             }
         }
 
@@ -24,8 +22,7 @@ namespace CCWin
         {
             if (e.Button == MouseButtons.Left)
             {
-                Point now = Control.MousePosition;
-                Location = new Point(formStart.X + now.X - dragStart.X, formStart.Y + now.Y - dragStart.Y);
+                Location = new Point(Left + e.X - dragStart.X, Top + e.Y - dragStart.Y);
             }
         }
     }

@@ -24,6 +24,7 @@ namespace Client.Tests
         private readonly TcpListener msg = new TcpListener(IPAddress.Loopback, 0);
         private readonly TcpListener rdp = new TcpListener(IPAddress.Loopback, 0);
         private readonly List<Socket> clients = new List<Socket>();
+        private readonly List<Socket> msgClients = new List<Socket>();
         private readonly List<JObject> received = new List<JObject>();
         private readonly List<string> rdpLines = new List<string>();
 
@@ -55,22 +56,27 @@ namespace Client.Tests
             return m;
         }
 
-        /// <summary>Sends raw text to every message connection, in one write.</summary>
+        /// <summary>Sends raw text, in one write, to the message connection that sent the last message.</summary>
         public void Send(string text)
         {
-            Ui.Until(() => { lock (clients) return clients.Count > 0; });
+            Ui.Until(() => { lock (msgClients) return msgClients.Count > 0; });
+            lock (msgClients)
+                msgClients[msgClients.Count - 1].Send(Encoding.UTF8.GetBytes(text));
+        }
+
+        /// <summary>Closes every connection, as a server that stops does.</summary>
+        public void Drop()
+        {
             lock (clients)
                 foreach (Socket s in clients)
-                    s.Send(Encoding.UTF8.GetBytes(text));
+                    s.Close();
         }
 
         public void Dispose()
         {
             msg.Stop();
             rdp.Stop();
-            lock (clients)
-                foreach (Socket s in clients)
-                    s.Close();
+            Drop();
         }
 
         private void Accept(TcpListener listener, Action<Socket> serve)
@@ -92,6 +98,8 @@ namespace Client.Tests
 
         private void ServeMsg(Socket s)
         {
+            lock (msgClients)
+                msgClients.Add(s);
             byte[] buffer = new byte[65536];
             string text = "";
             int n;
@@ -103,6 +111,11 @@ namespace Client.Tests
                 {
                     JObject m = JObject.Parse(text.Substring(0, end));
                     text = text.Substring(end + 1);
+                    lock (msgClients)
+                    {
+                        msgClients.Remove(s);
+                        msgClients.Add(s);
+                    }
                     lock (received)
                         received.Add(m);
                     JObject reply = Answer(m);

@@ -112,6 +112,7 @@ namespace Client.Tests
             GlobleVal.FormLogin = new frmLogin();
             GlobleVal.FormLogin.Show();
             Assert.True(Ui.Until(() => GlobleVal.FormDeskTop != null));
+            Assert.False(GlobleVal.FormDeskTop.InvokeRequired);
             Assert.Equal("pw", (string)server.Got("Login")["Password"]);
         }
 

@@ -15,7 +15,11 @@ namespace Client.Tests
     /// <summary>Test helpers: the config beside the client, the message loop, private members and message boxes.</summary>
     static class Ui
     {
+        /// <summary>Where the client in this process keeps config.json and tmp (its BaseDirectory + name).</summary>
         public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+        /// <summary>The client's exe, whose own process keeps config.json beside it.</summary>
+        public static readonly string Exe = Path.Combine(Dir, "PelmeZo.Client.exe");
+        public static readonly string ExeConfig = Path.Combine(Path.GetDirectoryName(Exe), "config.json");
 
         static Ui()
         {
@@ -29,6 +33,7 @@ namespace Client.Tests
             if (changes != null)
                 cfg.Merge(JObject.FromObject(changes));
             File.WriteAllText(Dir + "config.json", cfg.ToString());
+            File.WriteAllText(ExeConfig, cfg.ToString());
         }
 
         /// <summary>Shows a new login window as the program does, over a fresh config with the given changes.</summary>
@@ -50,9 +55,25 @@ namespace Client.Tests
             return port;
         }
 
+        /// <summary>Client processes started from the test's folder (with the given argument), as pids.</summary>
+        public static int[] Clients(string arg = "")
+        {
+            return Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(p => p.All(char.IsDigit))
+                .Where(p => { try { return File.ReadAllText("/proc/" + p + "/cmdline").Contains(Exe + "\0" + arg); } catch { return false; } })
+                .Select(int.Parse).ToArray();
+        }
+
+        /// <summary>Starts the client in a process of its own, as the README's start does.</summary>
+        public static System.Diagnostics.Process StartClient()
+        {
+            return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Exe + "\"") { UseShellExecute = false });
+        }
+
         /// <summary>Ends what a test left: windows, the heartbeat, the connections and the shared state.</summary>
         public static void Reset()
         {
+            foreach (int pid in Clients())
+                System.Diagnostics.Process.GetProcessById(pid).Kill();
             if (GlobleVal.FormDeskTop != null)
                 Get<Thread>(GlobleVal.FormDeskTop, "thHeart")?.Abort();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
