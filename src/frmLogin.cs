@@ -262,6 +262,7 @@ namespace PelmeZo.Client
             {
                 GlobleVal.MsgClient = new SocketClient.SocketClient();
                 GlobleVal.MsgClient.Start();
+                new MessageClient.MsgSocketClient(this).ClientSocketInit();
             }
 
             SetTextMessage(30);

@@ -1,8 +1,9 @@
 // Stand-in for the servers the client talks to, which cannot be had here: the message server
-// (UTF-8 JSON messages, each ended by a backtick) and the Remote Desktop port (lines from the
-// client's RDP stand-in). Users and their apps come from users.json; ports and addresses from the
-// client's config.json (the main server's, or with the argument "vice" the vice server's).
-// Console commands: kick NAME.
+// (UTF-8 JSON messages, each ended by a backtick), the Remote Desktop port (lines from the
+// client's RDP stand-in) and the local message service (frames: a command byte, a 4-byte
+// little-endian length, a UTF-8 JSON body). Users and their apps come from users.json; ports and
+// addresses from the client's config.json (the main server's, or with the argument "vice" the vice
+// server's; the service on MappingPort's second port). Console commands: kick NAME, close.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +22,9 @@ namespace StubServer
         static JObject data;
         // signed-in user name -> its message server connection
         static readonly Dictionary<string, Socket> Signed = new Dictionary<string, Socket>();
+        // signed-in user name -> its message service session
+        static readonly Dictionary<string, Socket> Sessions = new Dictionary<string, Socket>();
+        static long lastCode = 100000000;
 
         static void Main(string[] args)
         {
@@ -30,14 +34,19 @@ namespace StubServer
             IPAddress ip = IPAddress.Parse((string)cfg[server + "Ip"]);
             Listen(ip, (int)cfg[server + "MsgPort"], MessageServer);
             Listen(ip, (int)cfg[server + "RdpPort"], RdpPort);
+            Listen(IPAddress.Loopback, int.Parse(((string)cfg["MappingPort"]).Split(',')[1]), MessageService);
             string line;
             while ((line = Console.ReadLine()) != null)
             {
                 string[] cmd = line.Trim().Split(new[] { ' ' }, 2);
                 if (cmd[0] == "kick" && cmd.Length == 2)
                     Send(SignedIn(cmd[1]), new JObject { ["Code"] = "TakeOut", ["By"] = "ServerHand" });
+                else if (cmd[0] == "close")
+                    lock (Sessions)
+                        foreach (Socket session in Sessions.Values)
+                            Frame(session, 2, new JObject { ["MsgCode"] = 2010 });
                 else if (cmd[0].Length > 0)
-                    Log("commands: kick NAME");
+                    Log("commands: kick NAME, close");
             }
             Thread.Sleep(Timeout.Infinite);
         }
@@ -180,10 +189,84 @@ namespace StubServer
                     return;
                 }
                 Log("rdp <- " + user + " connected");
+                JObject account = User(user);
+                lock (Sessions)
+                    if (account != null && Sessions.ContainsKey(user))
+                        Frame(Sessions[user], 2, new JObject { ["MsgCode"] = 2008, ["Code"] = Interlocked.Increment(ref lastCode), ["AutoRunApps"] = account["AutoRunApps"] });
                 string line;
                 while ((line = reader.ReadLine()) != null)
                     Log("rdp <- " + user + " starts " + line);
                 Log("rdp <- " + user + " disconnected");
+            }
+        }
+
+        static void Frame(Socket s, int command, JObject body)
+        {
+            byte[] data = Encoding.UTF8.GetBytes(body.ToString(Formatting.None));
+            Log("svc -> " + command + " " + body.ToString(Formatting.None));
+            s.Send(new[] { (byte)command }.Concat(BitConverter.GetBytes(data.Length)).Concat(data).ToArray());
+        }
+
+        static byte[] Read(Socket s, int length)
+        {
+            byte[] data = new byte[length];
+            for (int at = 0, n; at < length; at += n)
+                if ((n = s.Receive(data, at, length - at, SocketFlags.None)) == 0)
+                    return null;
+            return data;
+        }
+
+        // the local message service: a session signs in with 1001/2001, asks for its apps with 4001, beats with 3001, ends with 2011
+        static void MessageService(Socket s)
+        {
+            Log("svc connection from " + s.RemoteEndPoint);
+            string user = null;
+            byte[] header;
+            try
+            {
+                while ((header = Read(s, 5)) != null)
+                {
+                    JObject msg = JObject.Parse(Encoding.UTF8.GetString(Read(s, BitConverter.ToInt32(header, 1))));
+                    Log("svc <- " + (header[0] & 0x0f) + " " + msg.ToString(Formatting.None));
+                    JObject account = User((string)msg["LoginName"]);
+                    switch ((int)msg["MsgCode"])
+                    {
+                        case 1001:
+                            Frame(s, 1, new JObject { ["MsgCode"] = 1003, ["Code"] = Interlocked.Increment(ref lastCode) });
+                            break;
+                        case 2001:
+                            if (account == null || (string)account["Password"] != (string)msg["Password"])
+                            {
+                                Frame(s, 1, new JObject { ["MsgCode"] = 1005, ["Code"] = 1 });
+                                break;
+                            }
+                            user = (string)account["UserName"];
+                            lock (Sessions)
+                            {
+                                if (Sessions.ContainsKey(user) && Sessions[user] != s)
+                                    Frame(Sessions[user], 2, new JObject { ["MsgCode"] = 2005 });
+                                Sessions[user] = s;
+                            }
+                            Frame(s, 2, new JObject { ["MsgCode"] = 2003, ["AutoRunApps"] = account["AutoRunApps"], ["AuthApps"] = account["AuthApps"] });
+                            break;
+                        case 3001:
+                            Frame(s, 3, new JObject { ["MsgCode"] = 3003 });
+                            break;
+                        case 4001:
+                            if ((string)msg["Cmd"] == "GetUserInfo")
+                                Frame(s, 4, new JObject { ["Cmd"] = "GetUserInfoResult", ["Data"] = Apps(User(user)) });
+                            break;
+                        case 2011:
+                            return;
+                    }
+                }
+            }
+            finally
+            {
+                lock (Sessions)
+                    if (user != null && Sessions.ContainsKey(user) && Sessions[user] == s)
+                        Sessions.Remove(user);
+                Log("svc connection closed");
             }
         }
     }

@@ -23,9 +23,9 @@ namespace Client.Tests
         }
 
         /// <summary>Signs zhangsan in through the login window and waits for the desktop's rows and the RDP login.</summary>
-        private frmDeskTop SignIn(object changes = null)
+        private frmDeskTop SignIn()
         {
-            frmLogin frm = Ui.ShowLogin(new { MainServerMsgPort = server.MsgPort, MainServerRdpPort = server.RdpPort, RemoteAppUserName = "zhangsan" });
+            frmLogin frm = Ui.ShowLogin(server.Ports);
             frm.txtPwd.Text = "pw";
             Ui.Call(frm, "btnConnect_Click", null, EventArgs.Empty);
             Assert.True(Ui.Until(() => GlobleVal.FormDeskTop != null && Rows(GlobleVal.FormDeskTop).Count == 2 && GlobleVal.Rdc.Connected == 1));
@@ -184,7 +184,7 @@ namespace Client.Tests
         public void LogOutSignsOutAndTurnsAutoLoginOff()
         {
             frmDeskTop desk = SignIn();
-            Ui.Config(new { MainServerMsgPort = server.MsgPort, AutoLogin = true });
+            Ui.Config(server.Ports, new { AutoLogin = true });
             desk.LoginOutApp();
             Assert.Equal("zhangsan@" + Tools.GetLocalIP(), (string)server.Got("OutLogin")["ClientId"]);
             Assert.False((bool)Tools.getConfig()["AutoLogin"]);
@@ -219,8 +219,7 @@ namespace Client.Tests
         [InlineData("{\"Code\":\"TakeOut\",\"By\":\"ServerHand\"}", "管理员通知下线！")]
         public void TakeOutSavesTheReasonExitsAndRestartsAtTheLogin(string takeOut, string reason)
         {
-            Ui.Config(new { MainServerMsgPort = server.MsgPort, MainServerRdpPort = server.RdpPort, RemoteAppUserName = "zhangsan",
-                RemoteAppPassword = "pw", AutoLogin = true, AutoPassword = true });
+            Ui.Config(server.Ports, new { RemoteAppPassword = "pw", AutoLogin = true, AutoPassword = true });
             System.Diagnostics.Process client = Ui.StartClient();
             Assert.NotNull(server.Got("GetApps", 30000));
             server.Send(takeOut + "`");

@@ -18,13 +18,7 @@ namespace Client.Tests
 
         private frmLogin Show(object changes = null)
         {
-            frmLogin frm = Ui.ShowLogin(new { MainServerMsgPort = server.MsgPort, MainServerRdpPort = server.RdpPort, RemoteAppUserName = "zhangsan" });
-            if (changes != null)
-            {
-                Ui.Config(changes);
-                Ui.Call(frm, "ReadConfig");
-            }
-            return frm;
+            return Ui.ShowLogin(server.Ports, changes);
         }
 
         private static void Login(frmLogin frm, string password, bool withEnter = false)
@@ -56,10 +50,10 @@ namespace Client.Tests
             frmLogin frm = Show();
             frm.txtUserName.Text = "";
             Login(frm, "pw");
-            Assert.True(Alerts.Saw("用户账号不能为空！"));
+            Assert.True(Ui.Saw("用户账号不能为空！"));
             frm.txtUserName.Text = "zhangsan";
             Login(frm, "");
-            Assert.True(Alerts.Saw("密码不能为空！"));
+            Assert.True(Ui.Saw("密码不能为空！"));
             Assert.Empty(server.Received);
         }
 
@@ -71,7 +65,7 @@ namespace Client.Tests
             frmLogin frm = Show();
             frm.txtUserName.Text = name;
             Login(frm, password);
-            Assert.True(Alerts.Saw(alert));
+            Assert.True(Ui.Saw(alert));
             Assert.True(Ui.Until(() => Ui.Get<Button>(frm, "btnConnect").Visible));
             Assert.Null(GlobleVal.FormDeskTop);
         }
@@ -81,7 +75,7 @@ namespace Client.Tests
         {
             frmLogin frm = Show(new { MainServerMsgPort = Ui.ClosedPort(), ViceServerMsgPort = server.MsgPort, ViceServerRdpPort = server.RdpPort });
             Login(frm, "pw");
-            Assert.True(Alerts.Saw("主服务器连接失败"));
+            Assert.True(Ui.Saw("主服务器连接失败"));
             Assert.True(Ui.Until(() => GlobleVal.FormDeskTop != null));
             Assert.Equal(server.RdpPort, GlobleVal.RealServerRdpPort);
         }
@@ -91,7 +85,7 @@ namespace Client.Tests
         {
             frmLogin frm = Show(new { MainServerMsgPort = Ui.ClosedPort(), ViceServerMsgPort = Ui.ClosedPort() });
             Login(frm, "pw");
-            Assert.True(Alerts.Saw("备用服务器连接失败"));
+            Assert.True(Ui.Saw("备用服务器连接失败"));
             Assert.True(Ui.Get<Button>(frm, "btnConnect").Visible);
         }
 

@@ -26,7 +26,7 @@ namespace Client.Tests
             server.Send("{\"Code\":\"ResultLogin\",\"Log");
             Thread.Sleep(300);
             server.Send("inCode\":\"-1\"}`");
-            Assert.True(Alerts.Saw("密码错误！"));
+            Assert.True(Ui.Saw("密码错误！"));
             server.Send("{\"Code\":\"ResultLogin\",\"LoginCode\":\"0\"}`{\"Code\":\"ResultLogin\",\"LoginCode\":\"-1\"}`");
             Assert.True(Ui.Until(() => Alerts.Texts.Length == 3));
             Assert.Equal(new[] { "密码错误！", "用户名错误！", "密码错误！" }, Alerts.Texts);
@@ -40,7 +40,7 @@ namespace Client.Tests
             client.DealMsg(null, "{\"Code\":\"Unknown\",\"LoginCode\":\"0\"}");
             client.DealMsg(null, "not json`");
             client.DealMsg(null, "{\"Code\":\" RESULTLOGIN \",\"LoginCode\":\"0\"}");
-            Assert.True(Alerts.Saw("用户名错误！"));
+            Assert.True(Ui.Saw("用户名错误！"));
             Assert.Equal(new[] { "用户名错误！" }, Alerts.Texts);
         }
     }

@@ -33,7 +33,7 @@ namespace Client.Tests
             using (frmLogin frm = new frmLogin())
             {
                 frm.Show();
-                Assert.True(Alerts.Saw("读取配置文件错误"));
+                Assert.True(Ui.Saw("读取配置文件错误"));
             }
             Ui.Config();
         }

@@ -27,17 +27,17 @@ namespace Client.Tests
         }
 
         /// <summary>Writes a fresh config.json (the shipped one with the given changes) beside the client.</summary>
-        public static void Config(object changes = null)
+        public static void Config(params object[] changes)
         {
             JObject cfg = JObject.Parse(File.ReadAllText(Path.Combine(Dir, "..", "..", "..", "..", "..", "src", "config.json")));
-            if (changes != null)
-                cfg.Merge(JObject.FromObject(changes));
+            foreach (object change in changes.Where(c => c != null))
+                cfg.Merge(JObject.FromObject(change));
             File.WriteAllText(Dir + "config.json", cfg.ToString());
             File.WriteAllText(ExeConfig, cfg.ToString());
         }
 
         /// <summary>Shows a new login window as the program does, over a fresh config with the given changes.</summary>
-        public static frmLogin ShowLogin(object changes = null)
+        public static frmLogin ShowLogin(params object[] changes)
         {
             Config(changes);
             GlobleVal.FormLogin = new frmLogin();
@@ -69,6 +69,13 @@ namespace Client.Tests
             return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Exe + "\"") { UseShellExecute = false });
         }
 
+        /// <summary>Starts ClientHost: the client as its Main runs it, in a process of its own whose alerts are answered and printed.</summary>
+        public static System.Diagnostics.Process StartHost()
+        {
+            return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(Dir, "ClientHost.exe") + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+        }
+
         /// <summary>Ends what a test left: windows, the heartbeat, the connections and the shared state.</summary>
         public static void Reset()
         {
@@ -87,6 +94,12 @@ namespace Client.Tests
             GlobleVal.queueRunApps.Clear();
             Application.DoEvents();
             Alerts.Clear();
+        }
+
+        /// <summary>Waits, while the UI runs, for a message box holding the text.</summary>
+        public static bool Saw(string text, int ms = 10000)
+        {
+            return Until(() => Alerts.Texts.Any(t => t.Contains(text)), ms);
         }
 
         /// <summary>Pumps the message loop until the condition holds; false after the time.</summary>
@@ -111,55 +124,6 @@ namespace Client.Tests
         public static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
-        }
-    }
-
-    /// <summary>Answers every message box that opens, on any thread, and keeps their texts; Ui.Reset clears it.</summary>
-    static class Alerts
-    {
-        private static readonly List<string> texts = new List<string>();
-        private static readonly HashSet<Form> seen = new HashSet<Form>();
-        private static readonly System.Threading.Timer timer = new System.Threading.Timer(Scan, null, 50, 50);
-        public static DialogResult Answer = DialogResult.OK;
-
-        public static string[] Texts
-        {
-            get { lock (texts) return texts.ToArray(); }
-        }
-
-        public static bool Saw(string text, int ms = 10000)
-        {
-            return Ui.Until(() => Texts.Any(t => t.Contains(text)), ms);
-        }
-
-        public static void Clear()
-        {
-            lock (texts)
-                texts.Clear();
-            Answer = DialogResult.OK;
-        }
-
-        private static void Scan(object state)
-        {
-            try
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                {
-                    if (f.GetType().Name != "MessageBoxForm" || !f.IsHandleCreated || !f.Visible)
-                        continue;
-                    lock (texts)
-                    {
-                        if (!seen.Add(f))
-                            continue;
-                        texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    }
-                    DialogResult answer = Answer;
-                    f.BeginInvoke(new MethodInvoker(() => f.DialogResult = answer));
-                }
-            }
-            catch (InvalidOperationException)
-            {
-            }
         }
     }
 }
