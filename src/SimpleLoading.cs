@@ -16,6 +16,7 @@ namespace SplashScreenDemo
             this.owner = owner;
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
+            TopMost = true;
             StartPosition = FormStartPosition.Manual;
             BackColor = Color.White;
             Size = new Size(240, 60);
