@@ -262,8 +262,8 @@ namespace PelmeZo.Client
             {
                 GlobleVal.MsgClient = new SocketClient.SocketClient();
                 GlobleVal.MsgClient.Start();
-                new MessageClient.MsgSocketClient(this).ClientSocketInit();
             }
+            new MessageClient.MsgSocketClient(this).ClientSocketInit();
 
             SetTextMessage(30);
             int iErr = 0;

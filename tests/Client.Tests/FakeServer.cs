@@ -15,7 +15,7 @@ namespace Client.Tests
     /// A loopback message server and RDP port for the tests, and if asked the local message service:
     /// keeps what the client sends and answers Login (zhangsan/pw signs in, another password -1, another
     /// name 0) and GetApps (Apps); the service answers 1001, 2001 (zhangsan/pw) and GetUserInfo (UserApps),
-    /// and sends 2008 when the RDP stand-in connects.
+    /// and sends 2008 to its signed-in sessions when the RDP stand-in connects.
     /// </summary>
     sealed class FakeServer : IDisposable
     {
@@ -32,6 +32,7 @@ namespace Client.Tests
         private readonly List<string> rdpLines = new List<string>();
         private readonly TcpListener svc = new TcpListener(IPAddress.Loopback, 0);
         private readonly List<Socket> sessions = new List<Socket>();
+        private readonly List<Socket> signedIn = new List<Socket>();
         private readonly List<JObject> frames = new List<JObject>();
         private readonly bool service;
         /// <summary>Whether the service answers the frames it gets.</summary>
@@ -81,11 +82,12 @@ namespace Client.Tests
             return m;
         }
 
-        /// <summary>The first frame with that MsgCode the service got, waiting for it while the UI runs.</summary>
-        public JObject GotFrame(int msgCode, int ms = 10000)
+        /// <summary>The first frame with that MsgCode (and account, if given) the service got, waiting for it while the UI runs.</summary>
+        public JObject GotFrame(int msgCode, int ms = 10000, string loginName = null)
         {
             JObject m = null;
-            Ui.Until(() => { lock (frames) return (m = frames.FirstOrDefault(f => (int)f["MsgCode"] == msgCode)) != null; }, ms);
+            Ui.Until(() => { lock (frames) return (m = frames.FirstOrDefault(f => (int)f["MsgCode"] == msgCode
+                && (loginName == null || (string)f["LoginName"] == loginName))) != null; }, ms);
             return m;
         }
 
@@ -195,7 +197,7 @@ namespace Client.Tests
                         rdpLines.Add(line);
                     if (Answering && line == "zhangsan")
                         lock (sessions)
-                            foreach (Socket session in sessions)
+                            foreach (Socket session in signedIn)
                                 session.Send(Frame(2, new JObject { ["MsgCode"] = 2008, ["Code"] = 200000001, ["AutoRunApps"] = "" }));
                 }
             }
@@ -223,6 +225,9 @@ namespace Client.Tests
                         s.Send(Frame(1, new JObject { ["MsgCode"] = 1003, ["Code"] = 123456789 }));
                         break;
                     case 2001:
+                        if (account)
+                            lock (sessions)
+                                signedIn.Add(s);
                         s.Send(account ? Frame(2, new JObject { ["MsgCode"] = 2003, ["AutoRunApps"] = "", ["AuthApps"] = new JArray() })
                             : Frame(1, new JObject { ["MsgCode"] = 1005, ["Code"] = 1 }));
                         break;

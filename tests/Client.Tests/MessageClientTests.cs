@@ -66,6 +66,22 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void SignInAfterARefusedOneRunsTheServiceLoginWithTheNewAccount()
+        {
+            frmLogin frm = Ui.ShowLogin(server.Ports, new { AutoPassword = true });
+            frm.txtUserName.Text = "nobody";
+            frm.txtPwd.Text = "pw";
+            Ui.Call(frm, "btnConnect_Click", null, EventArgs.Empty);
+            Assert.True(Ui.Saw("用户名错误！"));
+            Assert.NotNull(server.GotFrame(2001, loginName: "nobody"));
+            frm.txtUserName.Text = "zhangsan";
+            Ui.Call(frm, "btnConnect_Click", null, EventArgs.Empty);
+            Assert.Equal("pw", (string)server.GotFrame(2001, loginName: "zhangsan")["Password"]);
+            Assert.True(Ui.Until(() => GlobleVal.FormMain != null && GlobleVal.FormMain.Visible));
+            Assert.True(Ui.Until(() => RowCount() == 3, 20000));
+        }
+
+        [Fact]
         public void WrongSavedPasswordIsReported()
         {
             frmLogin frm = SignIn("wrong");
