@@ -71,8 +71,7 @@ namespace PelmeZo.Client
 
         void panAppList_MouseWheel(object sender, MouseEventArgs e)
         {
-            Point p = new Point(e.X, e.Y);
-            p.Offset(this.Location.X, this.Location.Y);
+            Point p = panAppList.PointToScreen(new Point(e.X, e.Y));
 
             if (panAppList.RectangleToScreen(panAppList.DisplayRectangle).Contains(p))
             {
@@ -278,6 +277,18 @@ namespace PelmeZo.Client
 
             if (AppsData.Count > 0)
             {
+                while (panAppList.Controls.Count > 0)
+                {
+                    Control row = panAppList.Controls[0];
+                    foreach (Control c in row.Controls)
+                    {
+                        if (c is PictureBox && ((PictureBox)c).Image != null)
+                            ((PictureBox)c).Image.Dispose();
+                        else if (c is Label)
+                            c.Font.Dispose();
+                    }
+                    row.Dispose();
+                }
                 panAppList.Controls.Clear();
                 panAppList.HorizontalScroll.Visible = false;
                 int nVisibleIndex = 0;
@@ -323,6 +334,7 @@ namespace PelmeZo.Client
                             newbp = AppIcon.ResizeImage(bp, 48, 48);
                         }
                         catch { }
+                        bp.Dispose();
 
                         pic.Image = (Image)newbp;
                         pic.Location = new Point(10, 20);

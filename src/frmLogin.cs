@@ -51,6 +51,10 @@ namespace PelmeZo.Client
             }
             catch
             {
+                if (cfg == null)
+                {
+                    cfg = new JObject();
+                }
                 Tools.AlertError("读取配置文件错误，请检查配置文件config.json是否存在！");
             }
             //初始化
@@ -175,7 +179,29 @@ namespace PelmeZo.Client
                 txtPwd.Focus();
                 return;
             }
+            if (!CheckPort())
+            {
+                return;
+            }
             ConnectServer();
+        }
+
+        /// <summary>
+        /// 验证端口是否为数字
+        /// </summary>
+        private bool CheckPort()
+        {
+            foreach (TextBox txtPort in new TextBox[] { txtServerRdpPort, txtServerMsgPort, txtViceServerRdpPort, txtViceServerMsgPort })
+            {
+                int nPort;
+                if (!int.TryParse(txtPort.Text.Trim(), out nPort))
+                {
+                    Tools.AlertError("端口必须为数字！");
+                    txtPort.Focus();
+                    return false;
+                }
+            }
+            return true;
         }
 
         private void ConnectServer()
@@ -284,6 +310,7 @@ namespace PelmeZo.Client
                     else
                     {
                         Tools.AlertError("网络连接异常！");
+                        setBtnShow();
                         break;
                     }
 
@@ -465,12 +492,18 @@ namespace PelmeZo.Client
 
         private void cbxAutoLogin_Click(object sender, EventArgs e)
         {
-            SaveConfig();
+            if (CheckPort())
+            {
+                SaveConfig();
+            }
         }
 
         private void cbxAutoPassword_Click(object sender, EventArgs e)
         {
-            SaveConfig();
+            if (CheckPort())
+            {
+                SaveConfig();
+            }
         }
 
         private void txtUserName_KeyPress(object sender, KeyPressEventArgs e)

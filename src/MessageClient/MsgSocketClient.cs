@@ -24,8 +24,15 @@ namespace PelmeZo.Client.MessageClient
         {
             this.father = frm;
             Cfg = Tools.getConfig();
-            string[] mapingPort = Cfg["MappingPort"].ToString().Split(',');
-            this.LocalMsgPort = int.Parse(mapingPort[1]);
+            try
+            {
+                string[] mapingPort = Cfg["MappingPort"].ToString().Split(',');
+                this.LocalMsgPort = int.Parse(mapingPort[1]);
+            }
+            catch (Exception e)
+            {
+                Tools.WriteLog("MappingPort" + e.Message + e.StackTrace);
+            }
         }
 
         #region 初始化
@@ -47,6 +54,16 @@ namespace PelmeZo.Client.MessageClient
         private void MainConnectMessage(IAsyncResult ar)
         {
             Socket ws = (Socket)ar.AsyncState;
+            try
+            {
+                ws.EndConnect(ar);
+            }
+            catch (Exception e)
+            {
+                ws.Close();
+                Tools.WriteLog("450" + e.Message + e.StackTrace);
+                return;
+            }
             if (!ws.Connected) { return; }
 
             try
@@ -115,6 +132,7 @@ namespace PelmeZo.Client.MessageClient
                     else
                     {
                         MainClientSession.Online = false;
+                        client.Close();
                     }
                 }
                 else
@@ -125,6 +143,7 @@ namespace PelmeZo.Client.MessageClient
             catch (Exception e)
             {
                 MainClientSession.Online = false;
+                ((Session)ar.AsyncState).WorkSocket.Close();
                 Tools.WriteLog("522" + e.Message + e.StackTrace);
             }
         }
@@ -271,6 +290,10 @@ namespace PelmeZo.Client.MessageClient
                             }
                             
 
+            if (this.MainHeartBeat != null)
+            {
+                this.MainHeartBeat.Dispose();
+            }
             this.MainHeartBeat = new System.Threading.Timer(new TimerCallback(HeartBeatRun), session, 30000, 30000); // 定时检查服务器连接状态
         }
 
@@ -308,6 +331,10 @@ namespace PelmeZo.Client.MessageClient
                 {
                     MainClientSession.Send(AddHeader(2, JInf.ToString()));
 
+                }
+                if (this.MainHeartBeat != null)
+                {
+                    this.MainHeartBeat.Dispose();
                 }
         }
 

@@ -14,6 +14,7 @@ namespace PelmeZo.Client.SocketClient
         private static readonly byte[] Buffer = new byte[1048576];//  1M
 
         private string tmp = "";
+        private readonly Decoder decoder = Encoding.UTF8.GetDecoder();
 
         public SocketClient()
         {
@@ -47,6 +48,15 @@ namespace PelmeZo.Client.SocketClient
         private void MainConnectMessage(IAsyncResult ar)
         {
             Socket ws = (Socket)ar.AsyncState;
+            try
+            {
+                ws.EndConnect(ar);
+            }
+            catch (Exception)
+            {
+                ws.Close();
+                return;
+            }
             if (!ws.Connected) return;
 
             try
@@ -85,9 +95,11 @@ namespace PelmeZo.Client.SocketClient
                         return;
                     }
 
-                    string args = Encoding.UTF8.GetString(Buffer, 0, receiveBytesLen);
+                    char[] chars = new char[decoder.GetCharCount(Buffer, 0, receiveBytesLen)];
+                    decoder.GetChars(Buffer, 0, receiveBytesLen, chars, 0);
+                    string args = new string(chars);
 
-                    if (args.Substring((args.Length - 1), 1) == "`")
+                    if (args.EndsWith("`", StringComparison.Ordinal))
                     {
                         string msg = tmp + args;
                         tmp = "";//清除记录
@@ -114,6 +126,11 @@ namespace PelmeZo.Client.SocketClient
             }
             catch (Exception )
             {
+                try
+                {
+                    ((Socket)ar.AsyncState).Close();
+                }
+                catch { }
             }
         }
 

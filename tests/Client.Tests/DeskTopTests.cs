@@ -64,8 +64,10 @@ namespace Client.Tests
         public void SearchKeepsRowsWhoseNameOrRemarkHoldsTheTextAndTheXShowsAll()
         {
             frmDeskTop desk = SignIn();
+            Panel old = Rows(desk)[0];
             desk.txtSearch.Text = "CALC";
             Assert.Equal(new[] { "计算器" }, Names(desk));
+            Assert.True(old.IsDisposed);
             desk.txtSearch.Text = "记事";
             Assert.Equal(new[] { "记事本" }, Names(desk));
             desk.txtSearch.Text = "nothing";
@@ -74,6 +76,16 @@ namespace Client.Tests
             Assert.Equal(2, Names(desk).Length);
             desk.txtSearch.Text = "模糊搜索应用";
             Assert.Equal(2, Names(desk).Length);
+        }
+
+        [Fact]
+        public void WheelOverTheTopRowScrollsTheList()
+        {
+            frmDeskTop desk = SignIn();
+            desk.setAppList(new JArray(Enumerable.Range(10, 20).Select(i => FakeServer.App(i + new string('0', 30), "应用" + i, ""))));
+            Panel list = Ui.Get<Panel>(desk, "panAppList");
+            Ui.Call(desk, "panAppList_MouseWheel", list, new MouseEventArgs(MouseButtons.None, 0, 10, 10, -120));
+            Assert.True(list.VerticalScroll.Value > 0);
         }
 
         [Fact]

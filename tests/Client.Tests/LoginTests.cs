@@ -45,7 +45,7 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void EmptyNameOrPasswordIsRefusedBeforeAnyConnection()
+        public void EmptyNameOrPasswordOrAPortThatIsNoNumberIsRefusedBeforeAnyConnection()
         {
             frmLogin frm = Show();
             frm.txtUserName.Text = "";
@@ -54,7 +54,15 @@ namespace Client.Tests
             frm.txtUserName.Text = "zhangsan";
             Login(frm, "");
             Assert.True(Ui.Saw("密码不能为空！"));
+            frm.txtViceServerRdpPort.Text = "";
+            Login(frm, "pw");
+            Assert.True(Ui.Saw("端口必须为数字！"));
+            Alerts.Clear();
+            frm.txtServerMsgPort.Text = "18a";
+            Ui.Call(frm, "cbxAutoPassword_Click", null, EventArgs.Empty);
+            Assert.True(Ui.Saw("端口必须为数字！"));
             Assert.Empty(server.Received);
+            Assert.Equal(server.MsgPort, (int)Tools.getConfig()["MainServerMsgPort"]);
         }
 
         [Theory]
@@ -87,6 +95,36 @@ namespace Client.Tests
             Login(frm, "pw");
             Assert.True(Ui.Saw("备用服务器连接失败"));
             Assert.True(Ui.Get<Button>(frm, "btnConnect").Visible);
+        }
+
+        [Fact]
+        public void MessageLinkThatFailsIsClosedAndGivesTheButtonBack()
+        {
+            System.Net.Sockets.TcpListener once = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            once.Start();
+            new System.Threading.Thread(() => { once.AcceptSocket().Close(); once.Stop(); }).Start();
+            frmLogin frm = Show(new { MainServerMsgPort = ((System.Net.IPEndPoint)once.LocalEndpoint).Port });
+            Login(frm, "pw");
+            Assert.True(Ui.Saw("网络连接异常！"));
+            Assert.True(Ui.Get<Button>(frm, "btnConnect").Visible);
+            Assert.False(Ui.Get<ProgressBar>(frm, "prgBar").Visible);
+            Assert.Throws<ObjectDisposedException>(() => GlobleVal.ClientSocket.Available);
+        }
+
+        [Fact]
+        public void UnreadableConfigIsReportedAndTheFilledFormStillSignsIn()
+        {
+            System.IO.File.WriteAllText(Ui.Dir + "config.json", "{ \"MainServerIp\": ");
+            GlobleVal.FormLogin = new frmLogin();
+            GlobleVal.FormLogin.Show();
+            Assert.True(Ui.Saw("读取配置文件错误"));
+            GlobleVal.FormLogin.txtServerIp.Text = "127.0.0.1";
+            GlobleVal.FormLogin.txtServerMsgPort.Text = server.MsgPort.ToString();
+            GlobleVal.FormLogin.txtServerRdpPort.Text = server.RdpPort.ToString();
+            GlobleVal.FormLogin.txtUserName.Text = "zhangsan";
+            Login(GlobleVal.FormLogin, "pw");
+            Assert.True(Ui.Until(() => GlobleVal.FormDeskTop != null && GlobleVal.FormDeskTop.Visible));
+            Assert.Equal(server.MsgPort, (int)Tools.getConfig()["MainServerMsgPort"]);
         }
 
         [Fact]
