@@ -329,13 +329,20 @@ namespace PelmeZo.Client.MessageClient
                 JInf["MsgCode"] = 2011;
                 if (MainClientSession.Online)
                 {
-                    MainClientSession.Send(AddHeader(2, JInf.ToString()));
-
+                    try
+                    {
+                        MainClientSession.WorkSocket.Send(AddHeader(2, JInf.ToString()));//同步发送，关闭连接前送出
+                    }
+                    catch (Exception e)
+                    {
+                        Tools.WriteLog("2011" + e.Message + e.StackTrace);
+                    }
                 }
                 if (this.MainHeartBeat != null)
                 {
                     this.MainHeartBeat.Dispose();
                 }
+                MainClientSession.WorkSocket.Close();
         }
 
   
