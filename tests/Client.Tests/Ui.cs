@@ -79,6 +79,8 @@ namespace Client.Tests
         /// <summary>Ends what a test left: windows, the heartbeat, the connections and the shared state.</summary>
         public static void Reset()
         {
+            // a message box still closing on a socket's thread hangs Mono if its window is disposed from here
+            Until(() => Application.OpenForms.Cast<Form>().All(f => f.GetType().Name != "MessageBoxForm"));
             foreach (int pid in Clients())
                 System.Diagnostics.Process.GetProcessById(pid).Kill();
             if (GlobleVal.FormDeskTop != null)
