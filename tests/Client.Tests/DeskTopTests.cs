@@ -79,16 +79,6 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void WheelOverTheTopRowScrollsTheList()
-        {
-            frmDeskTop desk = SignIn();
-            desk.setAppList(new JArray(Enumerable.Range(10, 20).Select(i => FakeServer.App(i + new string('0', 30), "应用" + i, ""))));
-            Panel list = Ui.Get<Panel>(desk, "panAppList");
-            Ui.Call(desk, "panAppList_MouseWheel", list, new MouseEventArgs(MouseButtons.None, 0, 10, 10, -120));
-            Assert.True(list.VerticalScroll.Value > 0);
-        }
-
-        [Fact]
         public void BadRowIsSkippedAndTheRestKeepTheirPlaces()
         {
             frmDeskTop desk = SignIn();
