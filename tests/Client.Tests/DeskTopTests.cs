@@ -226,7 +226,8 @@ namespace Client.Tests
             Assert.NotNull(server.Got("GetApps", 30000));
             server.Send(takeOut + "`");
             JObject cfg = null;
-            Assert.True(Ui.Until(() => ((string)(cfg = JObject.Parse(File.ReadAllText(Ui.ExeConfig)))["OtherLoginInfo"]).Contains(reason)));
+            // the client may be writing the file as it is read: a half-written one is read again
+            Assert.True(Ui.Until(() => { try { return ((string)(cfg = JObject.Parse(File.ReadAllText(Ui.ExeConfig)))["OtherLoginInfo"]).Contains(reason); } catch (Newtonsoft.Json.JsonReaderException) { return false; } }));
             Assert.False((bool)cfg["AutoLogin"]);
             Assert.True(client.WaitForExit(10000));
             Assert.True(Ui.Until(() => Ui.Clients("TakeOut").Length == 1));
