@@ -125,6 +125,7 @@ namespace Client.Tests
         {
             msg.Stop();
             rdp.Stop();
+            svc.Stop();
             Drop();
         }
 
