@@ -66,11 +66,6 @@ namespace PelmeZo.Client
             return new Dictionary<string, string> { { "Mac", mac } };
         }
 
-        public static int GetNumByByte(byte b)
-        {
-            return b;
-        }
-
         public static byte[] UnZip(byte[] data)
         {
             using (GZipStream zip = new GZipStream(new MemoryStream(data), CompressionMode.Decompress))

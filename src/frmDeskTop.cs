@@ -273,8 +273,6 @@ namespace PelmeZo.Client
             Rows.Clear();
             dicRow.Clear();
 
-            string dir = Application.StartupPath + "\\img\\ico";
-
             if (AppsData.Count > 0)
             {
                 while (panAppList.Controls.Count > 0)
@@ -322,10 +320,6 @@ namespace PelmeZo.Client
                         p.DoubleClick += new EventHandler(Row_DoubleClick);
 
                         PictureBox pic = new PictureBox();
-                        string content = AppsData.ToString();
-                        string content1 = AppsData[i]["Icon"].ToString();
-                        string content2 = AppsData[i]["AppName"].ToString();
-
                         Bitmap bp = AppIcon.Base64StringToBitmap(AppsData[i]["Icon"].ToString());
                         string filename = Application.StartupPath + "\\img\\ico\\" + AppsData[i]["Id"].ToString() + ".ico";
                         Bitmap newbp = null;
@@ -336,7 +330,7 @@ namespace PelmeZo.Client
                         catch { }
                         bp.Dispose();
 
-                        pic.Image = (Image)newbp;
+                        pic.Image = newbp;
                         pic.Location = new Point(10, 20);
                         pic.BackColor = Color.White;
                         pic.Size = new Size(48, 48);

@@ -23,7 +23,7 @@ namespace PelmeZo.Client
         {
             this.Invoke(new EventHandler(delegate
             {
-                this.prgBar.Value = System.Convert.ToInt32(ipos);
+                this.prgBar.Value = ipos;
             }));
         }
 

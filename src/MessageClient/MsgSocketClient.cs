@@ -95,7 +95,6 @@ namespace PelmeZo.Client.MessageClient
             {
                 Session Inf = (Session)ar.AsyncState;
                 Socket client = Inf.WorkSocket;
-                int pHash=client.GetHashCode();
                 if (client != null)
                 {
                     int receiveLength = client.EndReceive(ar);//本次接收数据的长度
@@ -356,7 +355,6 @@ namespace PelmeZo.Client.MessageClient
             List<PackageData> list = new List<PackageData>();
             while (recvData.Length - offset > 5)//解析出来的总命令包大于5个字节（一个字节包含包类型、一个4个字节包含数据包长度）
             {
-                Tools.GetNumByByte(recvData[offset]);  //当前数据包
                 int packLen = BitConverter.ToInt32(recvData, offset + 1);//真实数据长度
                 if (offset + packLen + 5 > recvData.Length) { break; }//已解析命令包长度加真实数据长度已经大于接收到的数据长度
 

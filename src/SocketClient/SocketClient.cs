@@ -11,7 +11,7 @@ namespace PelmeZo.Client.SocketClient
     {
         public string ServerIp = GlobleVal.RealServerIp;
         public int ServerPort = GlobleVal.RealServerMsgPort;
-        private static readonly byte[] Buffer = new byte[1048576];//  1M
+        private static readonly byte[] Buffer = new byte[GlobleVal.BufferSize];//  1M
 
         private string tmp = "";
         private readonly Decoder decoder = Encoding.UTF8.GetDecoder();
@@ -32,7 +32,6 @@ namespace PelmeZo.Client.SocketClient
                 else
                 { 
                     GlobleVal.ClientSocket.Close();
-                    var isConnectedOne = GlobleVal.ClientSocket.Connected;
                     GlobleVal.ClientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     GlobleVal.ClientSocket.BeginConnect(ServerIp, ServerPort, new AsyncCallback(MainConnectMessage), GlobleVal.ClientSocket);
                 }
@@ -168,7 +167,6 @@ namespace PelmeZo.Client.SocketClient
         /// <param name="jMsg"></param>
         public void ClientGetApps(JObject jMsg ) {
             JArray arrJson = (JArray)jMsg["Apps"];
-            String str = arrJson.ToString();
             GlobleVal.FormDeskTop.setAppList(arrJson);
         }
         /// <summary>
