@@ -31,8 +31,8 @@ namespace PelmeZo.Client
         private System.Windows.Forms.Panel panel7;
         private System.Windows.Forms.PictureBox pictureBox6;
         public System.Windows.Forms.TextBox txtViceServerRdpPort;
-        private System.Windows.Forms.PictureBox picKeyHelp;
-        private System.Windows.Forms.PictureBox picCodeHelp;
+        private System.Windows.Forms.PictureBox picViceMsgPortHelp;
+        private System.Windows.Forms.PictureBox picViceIpHelp;
         private System.Windows.Forms.PictureBox picPortHelp;
         private System.Windows.Forms.PictureBox picIpHelp;
         private System.Windows.Forms.Panel lineAdvSet;
@@ -41,7 +41,7 @@ namespace PelmeZo.Client
         private System.Windows.Forms.Panel pnRightTop;
         public System.Windows.Forms.TextBox txtViceServerMsgPort;
         private System.Windows.Forms.PictureBox picViceRdpHelp;
-        private System.Windows.Forms.PictureBox pictureBox7;
+        private System.Windows.Forms.PictureBox picMsgPortHelp;
         public System.Windows.Forms.TextBox txtServerMsgPort;
 
         protected override void Dispose(bool disposing)
@@ -81,10 +81,10 @@ namespace PelmeZo.Client
             this.pnAdvSetting = new System.Windows.Forms.Panel();
             this.txtViceServerMsgPort = new System.Windows.Forms.TextBox();
             this.picViceRdpHelp = new System.Windows.Forms.PictureBox();
-            this.pictureBox7 = new System.Windows.Forms.PictureBox();
+            this.picMsgPortHelp = new System.Windows.Forms.PictureBox();
             this.txtServerMsgPort = new System.Windows.Forms.TextBox();
-            this.picKeyHelp = new System.Windows.Forms.PictureBox();
-            this.picCodeHelp = new System.Windows.Forms.PictureBox();
+            this.picViceMsgPortHelp = new System.Windows.Forms.PictureBox();
+            this.picViceIpHelp = new System.Windows.Forms.PictureBox();
             this.picPortHelp = new System.Windows.Forms.PictureBox();
             this.picIpHelp = new System.Windows.Forms.PictureBox();
             this.panel7 = new System.Windows.Forms.Panel();
@@ -110,9 +110,9 @@ namespace PelmeZo.Client
             this.pnLogin.SuspendLayout();
             this.pnAdvSetting.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picViceRdpHelp)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox7)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picKeyHelp)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picCodeHelp)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picMsgPortHelp)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picViceMsgPortHelp)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picViceIpHelp)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picPortHelp)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picIpHelp)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).BeginInit();
@@ -318,10 +318,10 @@ namespace PelmeZo.Client
             // 
             this.pnAdvSetting.Controls.Add(this.txtViceServerMsgPort);
             this.pnAdvSetting.Controls.Add(this.picViceRdpHelp);
-            this.pnAdvSetting.Controls.Add(this.pictureBox7);
+            this.pnAdvSetting.Controls.Add(this.picMsgPortHelp);
             this.pnAdvSetting.Controls.Add(this.txtServerMsgPort);
-            this.pnAdvSetting.Controls.Add(this.picKeyHelp);
-            this.pnAdvSetting.Controls.Add(this.picCodeHelp);
+            this.pnAdvSetting.Controls.Add(this.picViceMsgPortHelp);
+            this.pnAdvSetting.Controls.Add(this.picViceIpHelp);
             this.pnAdvSetting.Controls.Add(this.picPortHelp);
             this.pnAdvSetting.Controls.Add(this.picIpHelp);
             this.pnAdvSetting.Controls.Add(this.panel7);
@@ -366,19 +366,19 @@ namespace PelmeZo.Client
             this.picViceRdpHelp.TabStop = false;
             this.picViceRdpHelp.Click += new System.EventHandler(this.picViceRdpHelp_Click);
             // 
-            // pictureBox7
+            // picMsgPortHelp
             // 
-            this.pictureBox7.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.pictureBox7.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureBox7.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox7.Image")));
-            this.pictureBox7.Location = new System.Drawing.Point(325, 68);
-            this.pictureBox7.Margin = new System.Windows.Forms.Padding(0);
-            this.pictureBox7.Name = "pictureBox7";
-            this.pictureBox7.Size = new System.Drawing.Size(24, 24);
-            this.pictureBox7.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.pictureBox7.TabIndex = 10046;
-            this.pictureBox7.TabStop = false;
-            this.pictureBox7.Click += new System.EventHandler(this.pictureBox7_Click);
+            this.picMsgPortHelp.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.picMsgPortHelp.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.picMsgPortHelp.Image = ((System.Drawing.Image)(resources.GetObject("picMsgPortHelp.Image")));
+            this.picMsgPortHelp.Location = new System.Drawing.Point(325, 68);
+            this.picMsgPortHelp.Margin = new System.Windows.Forms.Padding(0);
+            this.picMsgPortHelp.Name = "picMsgPortHelp";
+            this.picMsgPortHelp.Size = new System.Drawing.Size(24, 24);
+            this.picMsgPortHelp.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.picMsgPortHelp.TabIndex = 10046;
+            this.picMsgPortHelp.TabStop = false;
+            this.picMsgPortHelp.Click += new System.EventHandler(this.picMsgPortHelp_Click);
             // 
             // txtServerMsgPort
             // 
@@ -390,33 +390,33 @@ namespace PelmeZo.Client
             this.txtServerMsgPort.Size = new System.Drawing.Size(95, 27);
             this.txtServerMsgPort.TabIndex = 10045;
             // 
-            // picKeyHelp
+            // picViceMsgPortHelp
             // 
-            this.picKeyHelp.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.picKeyHelp.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.picKeyHelp.Image = ((System.Drawing.Image)(resources.GetObject("picKeyHelp.Image")));
-            this.picKeyHelp.Location = new System.Drawing.Point(325, 163);
-            this.picKeyHelp.Margin = new System.Windows.Forms.Padding(0);
-            this.picKeyHelp.Name = "picKeyHelp";
-            this.picKeyHelp.Size = new System.Drawing.Size(24, 24);
-            this.picKeyHelp.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.picKeyHelp.TabIndex = 10044;
-            this.picKeyHelp.TabStop = false;
-            this.picKeyHelp.Click += new System.EventHandler(this.picKeyHelp_Click);
+            this.picViceMsgPortHelp.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.picViceMsgPortHelp.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.picViceMsgPortHelp.Image = ((System.Drawing.Image)(resources.GetObject("picViceMsgPortHelp.Image")));
+            this.picViceMsgPortHelp.Location = new System.Drawing.Point(325, 163);
+            this.picViceMsgPortHelp.Margin = new System.Windows.Forms.Padding(0);
+            this.picViceMsgPortHelp.Name = "picViceMsgPortHelp";
+            this.picViceMsgPortHelp.Size = new System.Drawing.Size(24, 24);
+            this.picViceMsgPortHelp.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.picViceMsgPortHelp.TabIndex = 10044;
+            this.picViceMsgPortHelp.TabStop = false;
+            this.picViceMsgPortHelp.Click += new System.EventHandler(this.picViceMsgPortHelp_Click);
             // 
-            // picCodeHelp
+            // picViceIpHelp
             // 
-            this.picCodeHelp.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.picCodeHelp.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.picCodeHelp.Image = ((System.Drawing.Image)(resources.GetObject("picCodeHelp.Image")));
-            this.picCodeHelp.Location = new System.Drawing.Point(325, 113);
-            this.picCodeHelp.Margin = new System.Windows.Forms.Padding(0);
-            this.picCodeHelp.Name = "picCodeHelp";
-            this.picCodeHelp.Size = new System.Drawing.Size(24, 24);
-            this.picCodeHelp.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.picCodeHelp.TabIndex = 10043;
-            this.picCodeHelp.TabStop = false;
-            this.picCodeHelp.Click += new System.EventHandler(this.picCodeHelp_Click);
+            this.picViceIpHelp.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.picViceIpHelp.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.picViceIpHelp.Image = ((System.Drawing.Image)(resources.GetObject("picViceIpHelp.Image")));
+            this.picViceIpHelp.Location = new System.Drawing.Point(325, 113);
+            this.picViceIpHelp.Margin = new System.Windows.Forms.Padding(0);
+            this.picViceIpHelp.Name = "picViceIpHelp";
+            this.picViceIpHelp.Size = new System.Drawing.Size(24, 24);
+            this.picViceIpHelp.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.picViceIpHelp.TabIndex = 10043;
+            this.picViceIpHelp.TabStop = false;
+            this.picViceIpHelp.Click += new System.EventHandler(this.picViceIpHelp_Click);
             // 
             // picPortHelp
             // 
@@ -662,9 +662,9 @@ namespace PelmeZo.Client
             this.pnAdvSetting.ResumeLayout(false);
             this.pnAdvSetting.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picViceRdpHelp)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox7)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picKeyHelp)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picCodeHelp)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picMsgPortHelp)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picViceMsgPortHelp)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picViceIpHelp)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picPortHelp)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picIpHelp)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).EndInit();

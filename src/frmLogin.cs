@@ -230,9 +230,9 @@ namespace PelmeZo.Client
                 Tools.AlertError("主服务器连接失败，将连接备用服务器。。。！");
                 bool vret = Tools.TestConnection(txtViceServerIp.Text.Trim(), int.Parse(txtViceServerMsgPort.Text.Trim()), 3000);
                 SetTextMessage(30);
-                bool rord = Tools.TestConnection(txtViceServerIp.Text.Trim(), int.Parse(txtViceServerRdpPort.Text.Trim()), 3000);
+                bool vrret = Tools.TestConnection(txtViceServerIp.Text.Trim(), int.Parse(txtViceServerRdpPort.Text.Trim()), 3000);
                 SetTextMessage(40);
-                if (!vret || !rord)
+                if (!vret || !vrret)
                 {
                     Tools.AlertError("备用服务器连接失败，请点击“高级设置”，检查配置是否正确！");
                     SetLoginInfo("");
@@ -416,17 +416,17 @@ namespace PelmeZo.Client
             System.Windows.Forms.MessageBox.Show("主虚拟化服务器图形通信端口");
         }
 
-        private void pictureBox7_Click(object sender, EventArgs e)
+        private void picMsgPortHelp_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.MessageBox.Show("主虚拟化服务器消息通信端口");
         }
 
-        private void picCodeHelp_Click(object sender, EventArgs e)
+        private void picViceIpHelp_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.MessageBox.Show("备用虚拟化服务器IP地址");
         }
 
-        private void picKeyHelp_Click(object sender, EventArgs e)
+        private void picViceMsgPortHelp_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.MessageBox.Show("备用虚拟化服务器图形通信端口");
         }
